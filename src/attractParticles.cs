@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// A particle that is pushed by the player who claimed it until it drifts beyond maxGravDist, then
+/// A particle that is pulled by the player who claimed it until it drifts beyond maxGravDist, then
 /// is released.
 /// </summary>
 public class attractParticles : MonoBehaviour {
@@ -28,9 +28,8 @@ public class attractParticles : MonoBehaviour {
         if (element != null) {
             var distBetweenOBjWithGravity = Vector2.Distance(element.transform.position, transform.position);
             var distNormalize = (Vector2)(element.transform.position - transform.position);
-            // The negative sign gives a force from the claimer toward this particle, a push rather
-            // than a pull.
-            float newGravity = (float)(maxGravity * gravityModule * -1);
+            // The force points from this particle toward its claimer, a pull.
+            float newGravity = (float)(maxGravity * gravityModule);
             GetComponent<Rigidbody2D>().AddForce(newGravity * distNormalize.normalized);
             // Releasing resets the sprite, so timer counts this particle for nobody.
             if (distBetweenOBjWithGravity > maxGravDist) {
