@@ -107,6 +107,11 @@ public class jobs {
 		shootFromTheParticle();
 		Assert.Same(find("Player2"), target.element);
 		Assert.Equal("player2", target.GetComponent<SpriteRenderer>().sprite.name);
+		// A claimer beyond maxGravDist lets go.
+		find("Player2").transform.position = new Vector3(3, 0);
+		run(1);
+		Assert.Null(target.element);
+		Assert.Equal("other", target.GetComponent<SpriteRenderer>().sprite.name);
 	}
 
 	[Fact]
