@@ -82,6 +82,7 @@ public class jobs {
 		run(300);
 		Assert.Equal(3, shooter.charges);
 		Assert.Equal(3, host.sprites("Player1"));
+		Assert.Equal(3, host.sprites("Player2"));
 	}
 
 	[Fact]
