@@ -89,7 +89,6 @@ public class jobs {
 	public void aWaveClaimsAParticleThatFollowsItsClaimer () {
 		load(1);
 		var target = particle(-2, 1).GetComponent<attractParticles>();
-		target.GetComponent<lifeTime>().lifeT = 10;
 		press("Shot1", 1);
 		run(50);
 		Assert.Same(find("Player1"), target.element);
