@@ -17,14 +17,14 @@ namespace UnityEngine {
 
 		/// <summary>Runs one frame: Start, the physics step, Update, then the destroys and the scene load.</summary>
 		public static void Frame() {
-			foreach (var behaviour in Behaviours()) {
+			foreach (var behaviour in Components<MonoBehaviour>()) {
 				if (Live(behaviour) && !behaviour.started) {
 					behaviour.started = true;
 					Call(behaviour, "Start");
 				}
 			}
 			Physics();
-			foreach (var behaviour in Behaviours()) {
+			foreach (var behaviour in Components<MonoBehaviour>()) {
 				if (Live(behaviour) && behaviour.started) {
 					Call(behaviour, "Update");
 				}
@@ -45,8 +45,8 @@ namespace UnityEngine {
 			gameObject.destroyed = true;
 		}
 
-		static List<MonoBehaviour> Behaviours() {
-			return scene.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+		static List<T> Components<T>() {
+			return scene.SelectMany(o => o.components).OfType<T>().ToList();
 		}
 
 		static bool Live(Behaviour behaviour) {
@@ -60,13 +60,13 @@ namespace UnityEngine {
 		/// <summary>No world gravity and no drag; triggers fire when two circles begin to overlap.</summary>
 		static void Physics() {
 			float dt = Time.deltaTime;
-			foreach (var body in scene.SelectMany(o => o.components).OfType<Rigidbody2D>()) {
+			foreach (var body in Components<Rigidbody2D>()) {
 				body.velocity = body.velocity + dt * body.force;
 				body.force = new Vector2(0, 0);
 				var p = body.transform.position;
 				body.transform.position = new Vector3(p.x + body.velocity.x * dt, p.y + body.velocity.y * dt, p.z);
 			}
-			var colliders = scene.SelectMany(o => o.components).OfType<CircleCollider2D>().ToList();
+			var colliders = Components<CircleCollider2D>();
 			var now = new HashSet<(CircleCollider2D, CircleCollider2D)>();
 			for (int i = 0; i < colliders.Count; i++) {
 				for (int j = i + 1; j < colliders.Count; j++) {
