@@ -41,6 +41,12 @@ public class jobs {
 		Input.axes[axis] = 0;
 	}
 
+	/// <summary>Runs the clock out from a tenth of a second.</summary>
+	static void timeUp () {
+		find("Timer").GetComponent<timer>().initialTime = 0.1f;
+		run(10);
+	}
+
 	[Fact]
 	public void menuPlayLoadsTheArena () {
 		load(0);
@@ -184,14 +190,12 @@ public class jobs {
 		foreach (var player in new[] { "Player1", "Player1", "Player2" }) {
 			particle(at(player).x, at(player).y).GetComponent<attractParticles>().element = find(player);
 		}
-		find("Timer").GetComponent<timer>().initialTime = 0.1f;
-		run(10);
+		timeUp();
 		Assert.Equal("0", text("Timer"));
 		Assert.Equal("Player 1 wins!", text("Finish"));
 		Assert.Equal(0, Time.timeScale);
 		load(1);
-		find("Timer").GetComponent<timer>().initialTime = 0.1f;
-		run(10);
+		timeUp();
 		Assert.Equal("Anyone wins!", text("Finish"));
 	}
 
@@ -221,8 +225,7 @@ public class jobs {
 		press("Fire3", 1);
 		run(2);
 		Assert.Equal("other", claimed.GetComponent<SpriteRenderer>().sprite.name);
-		find("Timer").GetComponent<timer>().initialTime = 0.1f;
-		run(10);
+		timeUp();
 		Assert.Equal("Anyone wins!", text("Finish"));
 	}
 
