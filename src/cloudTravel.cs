@@ -23,8 +23,9 @@ public class cloudTravel : MonoBehaviour {
         // Alpha changes by opacitySpeed per second and is clamped at zero, so the cloud can stay
         // invisible until it resets.
         renderer.material.color = new Color(color.r, color.g, color.b, Mathf.Max(color.a + opacityDirection * Time.deltaTime * opacitySpeed, 0f));
-        // Compares absolute values, so the limit works on either side of zero whatever its sign.
-        if (Mathf.Abs(transform.position.x) > Mathf.Abs(xLimit)) {
+        // Compares along the travel direction, so the limit works on either side of zero whatever
+        // its sign, and a cloud that starts beyond it on the far side still travels.
+        if (transform.position.x * direction > Mathf.Abs(xLimit)) {
             transform.position = initialPosition;
             renderer.material.color = new Color(color.r, color.g, color.b, 1f);
         }

@@ -20,14 +20,14 @@ public class timer : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Checked before subtracting, so the finish runs the frame after reaching zero and again
-        // on every later frame.
+        // Checked before subtracting, so the finish runs the frame after reaching zero, once.
         if(initialTime <= 0)
         {
             countAndFinish();
+            enabled = false;
         }
         initialTime = Mathf.Max(initialTime - Time.deltaTime,0);
-        string time = initialTime.ToString();
+        string time = initialTime.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
         // Keeps one decimal place; 12.34 shows as 12.3.
         time = time.Substring(0, time.IndexOf(".")+2);
         timerLabel.text = time;

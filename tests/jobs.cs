@@ -187,11 +187,14 @@ public class jobs {
 		load(1);
 		run(1);
 		Assert.Equal("89.9", text("Timer"));
+		find("Timer").GetComponent<timer>().initialTime = 0.02001f;
+		run(1);
+		Assert.Equal("0.0", text("Timer"));
 		foreach (var player in new[] { "Player1", "Player1", "Player2" }) {
 			particle(at(player).x, at(player).y).GetComponent<attractParticles>().element = find(player);
 		}
 		timeUp();
-		Assert.Equal("0", text("Timer"));
+		Assert.Equal("0.0", text("Timer"));
 		Assert.Equal("Player 1 wins!", text("Finish"));
 		Assert.Equal(0, Time.timeScale);
 		load(1);
