@@ -29,7 +29,7 @@ public class attractParticles : MonoBehaviour {
             var distBetweenOBjWithGravity = Vector2.Distance(element.transform.position, transform.position);
             var distNormalize = (Vector2)(element.transform.position - transform.position);
             // The force points from this particle toward its claimer, a pull.
-            float newGravity = (float)(maxGravity * gravityModule);
+            float newGravity = maxGravity * gravityModule;
             GetComponent<Rigidbody2D>().AddForce(newGravity * distNormalize.normalized);
             // Releasing resets the sprite, so timer counts this particle for nobody.
             if (distBetweenOBjWithGravity > maxGravDist) {

@@ -41,8 +41,7 @@ public class timer : MonoBehaviour {
         int player2 = 0;
         foreach(GameObject particle in particles)
         {
-            attractParticles component = particle.GetComponent<attractParticles>();
-            GameObject element = component.element;
+            GameObject element = particle.GetComponent<attractParticles>().element;
             if (element != null)
             {
                 if (element.name == "Player1")
