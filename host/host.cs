@@ -96,7 +96,7 @@ public static class host {
 		make("Reset").AddComponent<resetGame>().enabled = false;
 
 		// Player 1's charge slots on the left, player 2's on the right.
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < waveShot.maxCharges; i++) {
 			make("Slot1", -7 - i, 4.5f, "HUDP1");
 			make("Slot2", 7 + i, 4.5f, "HUDP2");
 		}

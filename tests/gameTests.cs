@@ -5,10 +5,10 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test a job, through the scenes as the host builds them. The engine stand-in's state is
-/// static, so every test sits in this one class and none runs beside another.
+/// One test for each thing the game does, through the scenes as the host builds them. The engine
+/// stand-in's state is static, so every test sits in this one class and none runs beside another.
 /// </summary>
-public class jobs {
+public class gameTests {
 	static void load (int scene) {
 		host.register();
 		Input.axes.Clear();
